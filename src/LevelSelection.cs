@@ -136,7 +136,12 @@ public class LevelSelection : MonoBehaviour {
 		}
 		yield return new WaitForSeconds (0.3f);
 	}
+	/// <summary>
+	/// Hides the lock image of level i, the first child of its button.
+	/// </summary>
 	public void lockCheck(int i)
 	{
+		lockImage = GameObject.Find ("Levels").transform.GetChild (i - 1).GetChild (0).gameObject;
+		lockImage.SetActive (false);
 	}
 }

@@ -5,15 +5,8 @@ using UnityEngine.UI;
 /// Garage camera and car picker. Five cars are hard-wired: `count` is the browsed car (0..4) and
 /// `Count` is that index plus one, used when starting.
 /// </summary>
-public class SmoothCam : MonoBehaviour {
-	public Transform target;
-	public float distance;
-	public float height;
-	public float positionDamping;
-	public float rotationDamping;
+public class SmoothCam : SmoothFollow {
 	public int a;
-	public int speed;
-	public int rotationSpeed;
 	public int count;
 	public GameObject[] selectAnimal;
 
@@ -45,17 +38,6 @@ public class SmoothCam : MonoBehaviour {
 		Car1.SetActive (true);
 	}
 
-	/// <summary>
-	/// Unity calls Reset when the component is added or reset in the editor; these are only
-	/// inspector defaults.
-	/// </summary>
-	public void Reset()
-	{
-		distance = 3.0f;
-		height = 1.0f;
-		positionDamping = 6.0f;
-		rotationDamping = 60.0f;
-	}
 	void Update(){
 		// Read every frame so a purchase shows in the coin total at once.
 		TotalScore = PlayerPrefs.GetInt ("TotalCoins");
@@ -147,22 +129,6 @@ public class SmoothCam : MonoBehaviour {
 
 	}
 
-	public void LateUpdate() {
-		ensureReferencesAreIntact();
-		Vector3 wantedPos= target.position + target.up * height - target.forward * distance;
-		Quaternion wantedRot = Quaternion.LookRotation(target.position - transform.position, target.up);
-		// Step per frame is positionDamping * deltaTime * speed, e.g. 6 * 0.02 * 10 = 1.2 units;
-		// the rotation step below is in degrees.
-		transform.position = Vector3.MoveTowards(transform.position,wantedPos , positionDamping * Time.deltaTime * speed);
-		transform.rotation = Quaternion.RotateTowards(transform.rotation,wantedRot,rotationDamping * Time.deltaTime * rotationSpeed);
-	}
-
-	void ensureReferencesAreIntact() {
-		if (target == null) {
-			Debug.LogError("No target is set in the SmoothFollow Script attached to " + name);
-			enabled = false;
-		}
-	}
 	/// <summary>
 	/// Wraps 4 back to 0; LeftArrow wraps 0 to 4. Both assume five cars.
 	/// </summary>
