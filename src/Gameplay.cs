@@ -135,12 +135,12 @@ public class Gameplay : MonoBehaviour
 	public float battery = 1;
 	void Update()
 	{
-		if (timerIsOn) {
+		// Update still runs with timeScale at 0, so a pause holds the fuel here as it holds the timer.
+		if (timerIsOn && Time.timeScale > 0) {
 			
 			GameObject.Find ("FuelBar").GetComponent<Image> ().fillAmount = battery;
 			// The drain is per frame, not per second, so it depends on frame rate: 1 / 0.0003 is
-			// about 3333 frames, about 56 seconds at 60 fps. With timeScale at 0, Update still
-			// runs and fuel keeps draining unless timerIsOn is false.
+			// about 3333 frames, about 56 seconds at 60 fps.
 			battery = battery - 0.0003f;
 
 			if (battery <= 0)
