@@ -24,7 +24,7 @@ namespace UnityEngine
 		static List<Waiting> waiting = new List<Waiting>();
 
 		/// <summary>A coroutine or an Invoke that waits for a scaled time, and at least for the next frame.</summary>
-		public class Waiting
+		internal class Waiting
 		{
 			public MonoBehaviour owner;
 			public IEnumerator routine;
@@ -76,7 +76,7 @@ namespace UnityEngine
 				Open(next);
 		}
 
-		/// <summary>Calls a message on every running script, as the scene view asks for OnDrawGizmos.</summary>
+		/// <summary>Calls a message on every started script; the scene view asks for OnDrawGizmos before Start too.</summary>
 		public static void Send(string message)
 		{
 			foreach (var script in Scripts().Where(s => s.started || message == "OnDrawGizmos"))
@@ -101,6 +101,7 @@ namespace UnityEngine
 			copy.transform.position = original.transform.position;
 			copy.transform.rotation = original.transform.rotation;
 			copy.transform.parent = parent;
+			copy.SetActive(original.activeSelf || parent == null);
 			foreach (var component in original.components.Skip(1)) {
 				var copied = component.Copy();
 				copied.gameObject = copy;
