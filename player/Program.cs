@@ -14,8 +14,8 @@ public static class Program
 	public static void Main()
 	{
 		if (File.Exists(prefsFile))
-			foreach (var line in File.ReadAllLines(prefsFile))
-				PlayerPrefs.SetInt(line.Split('=')[0], int.Parse(line.Split('=')[1]));
+			foreach (var pair in File.ReadAllLines(prefsFile).Select(line => line.Split('=')))
+				PlayerPrefs.SetInt(pair[0], int.Parse(pair[1]));
 		Start();
 		string command;
 		bool playing = true;

@@ -137,9 +137,15 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>The components of the open scene's active objects.</summary>
+		internal static IEnumerable<Component> Components()
+		{
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components);
+		}
+
 		static List<MonoBehaviour> Scripts()
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().Where(s => s.enabled).ToList();
+			return Components().OfType<MonoBehaviour>().Where(s => s.enabled).ToList();
 		}
 
 		/// <summary>Calls a method by name, private or not, as Unity does.</summary>

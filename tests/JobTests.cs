@@ -134,7 +134,7 @@ public class JobTests : Play
 		Assert.Equal("LevelSelection", Scene);
 		Do("load ModeSelection", "tap Back");
 		Assert.Equal("VehicleSelection", Scene);
-		Assert.Equal(2, output.ToString().Split("interstitial ad").Length - 1);
+		Assert.Equal(2, Count("interstitial ad"));
 	}
 
 	[Fact]
@@ -156,7 +156,7 @@ public class JobTests : Play
 		Assert.Equal(3, GameManager.Instance.selected_Level);
 		Do("load LevelSelection", "tap Back", "wait 3.1");
 		Assert.Equal("VehicleSelection", Scene);
-		Assert.Equal(2, output.ToString().Split("interstitial ad").Length - 1);
+		Assert.Equal(2, Count("interstitial ad"));
 	}
 
 	[Fact]
@@ -224,14 +224,14 @@ public class JobTests : Play
 		StartLevel(1);
 		Do("tap Pause", "tap Menu");
 		Assert.Equal("MainMenu", Scene);
-		Assert.Equal(2, output.ToString().Split("video ad").Length - 1);
+		Assert.Equal(2, Count("video ad"));
 	}
 
 	[Fact]
 	public void ReleasingRReloadsTheScene()
 	{
 		Do("load FreeMode", "key R");
-		Assert.Equal(2, output.ToString().Split("Scene 6: FreeMode").Length - 1);
+		Assert.Equal(2, Count("Scene 6: FreeMode"));
 	}
 
 	[Fact]

@@ -42,6 +42,9 @@ public abstract class Play
 		Do("load LevelSelection", "wait 0.1", "tap Level" + level, "wait 3.1");
 	}
 
+	/// <summary>How many times the game printed this.</summary>
+	protected int Count(string printed) { return output.ToString().Split(printed).Length - 1; }
+
 	protected static string Scene { get { return SceneManager.GetActiveScene().name; } }
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	protected static string Text(string name) { return Find(name).GetComponent<Text>().text; }
