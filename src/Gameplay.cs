@@ -145,8 +145,8 @@ public class Gameplay : MonoBehaviour
 
 			if (battery <= 0)
 			{
-				// This runs every frame once fuel is empty, so Lose is scheduled many times.
-				// Invoke uses scaled time, so once timeScale is 0 any pending calls wait.
+				// Turning the timer off stops this branch, so Lose is scheduled once.
+				timerIsOn = false;
 				Invoke("Lose", 1f);
 			}
 		}

@@ -25,7 +25,7 @@ public class timerscript : MonoBehaviour
             }
             else
             {
-
+                gameplay.timerIsOn = false;
                 Invoke("Lose", 1);
 
             }

@@ -56,6 +56,9 @@ public class RuleTests : Play
 		Do("wait 0.2");
 		Assert.NotNull(Find("LevelFailedPanel"));
 		Assert.Equal(0, Time.timeScale);
+		// Lose runs once: no call is left waiting to stop the game again after a Resume.
+		Do("tap Pause", "tap Resume", "wait 1.2");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -68,6 +71,8 @@ public class RuleTests : Play
 		Level.battery = 0.001f;
 		Do("tap Ok", "wait 1.2");
 		Assert.NotNull(Find("LevelFailedPanel"));
+		Do("tap Pause", "tap Resume", "wait 1.2");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
