@@ -16,12 +16,12 @@ public class timerscript : MonoBehaviour
         {
             time -= Time.deltaTime;
             // Whole minutes and leftover seconds, e.g. time 125 shows as 02:05.
-            int seconds = (int)time / 60;
-            int miliseconds = (int)time % 60;
+            int minutes = (int)time / 60;
+            int seconds = (int)time % 60;
 
             if (time > 0)
             {
-                timetext.text = string.Format("{0:00}:{1:00}", seconds, miliseconds);
+                timetext.text = string.Format("{0:00}:{1:00}", minutes, seconds);
             }
             else
             {
