@@ -29,12 +29,12 @@ public class LevelSelection : MonoBehaviour {
 	}
 		
 	/// <summary>
-	/// a is the 1-based level number that Gameplay.Awake reads from GameManager.
+	/// level is the 1-based level number that Gameplay.Awake reads from GameManager.
 	/// </summary>
-	public void levelToLoad(int a)
+	public void levelToLoad(int level)
 	{
-		numLevel = a;
-		GameManager.Instance.selected_Level = a;
+		numLevel = level;
+		GameManager.Instance.selected_Level = level;
 		Debug.Log (GameManager.Instance.selected_Level);
 		loading.SetActive (true);
 		StartCoroutine (GoToGameplay ());
