@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Garage camera and car picker. Five cars are hard-wired: `count` is the browsed car (0..4) and
-/// `Count` is that index plus one, used when starting.
+/// `carNumber` is that index plus one, used when starting.
 /// </summary>
 public class SmoothCam : SmoothFollow {
 	public int a;
@@ -16,7 +16,7 @@ public class SmoothCam : SmoothFollow {
 	public GameObject Car4;
 	public GameObject Car5;
 	int CarNum;
-	int Count;
+	int carNumber;
 	GameObject unlockButtons;
 	public GameObject Select;
 	public GameObject lowCash;
@@ -32,7 +32,7 @@ public class SmoothCam : SmoothFollow {
 			GameObject.Find ("BGSound").GetComponent<AudioSource> ().Stop ();
 		}
 		TotalCoins = GameObject.Find ("CoinsText").gameObject;
-		Count = 1;
+		carNumber = 1;
 		unlockButtons = GameObject.Find ("UnlockButtons");
 		CarNum = 1;
 		Car1.SetActive (true);
@@ -44,14 +44,14 @@ public class SmoothCam : SmoothFollow {
 		TotalCoins.gameObject.GetComponent<Text> ().text = TotalScore.ToString ();
 
 		TargetChange ();
-		// Car 0 needs no unlock. Each branch below sets `Count` to `count + 1`, so PlayNextBtn
+		// Car 0 needs no unlock. Each branch below sets `carNumber` to `count + 1`, so PlayNextBtn
 		// sees the browsed car.
 		if (count == 0) {
 			for (int i = 0; i < unlockButtons.transform.childCount; i++) {
 				unlockButtons.transform.GetChild (i).gameObject.SetActive (false);
 			}
 			Select.SetActive (true);
-			Count = 1;
+			carNumber = 1;
 		}
 		if (count == 1) {
 			if (PlayerPrefs.GetInt ("CarUnlocked1") == 1) {
@@ -69,7 +69,7 @@ public class SmoothCam : SmoothFollow {
 				Select.SetActive (false);
 
 			}
-			Count = 2;
+			carNumber = 2;
 		}
 		if (count == 2) {
 			// Unlock flags hold the car's index (CarUnlocked2 stores 2), not 1, so the comparison
@@ -88,7 +88,7 @@ public class SmoothCam : SmoothFollow {
 				Select.SetActive (false);
 
 			}
-			Count = 3;
+			carNumber = 3;
 		}
 		if (count == 3) {
 			if (PlayerPrefs.GetInt ("CarUnlocked3") == 3) {
@@ -106,7 +106,7 @@ public class SmoothCam : SmoothFollow {
 				Select.SetActive (false);
 
 			}
-			Count = 4;
+			carNumber = 4;
 		}
 		if (count == 4) {
 			if (PlayerPrefs.GetInt ("CarUnlocked4") == 4) {
@@ -124,7 +124,7 @@ public class SmoothCam : SmoothFollow {
 				Select.SetActive (false);
 
 			}
-			Count = 5;
+			carNumber = 5;
 		}
 
 	}
@@ -162,28 +162,28 @@ public class SmoothCam : SmoothFollow {
 		target = selectAnimal [count].transform;
 	}
 	public void PlayNextBtn(){
-		// ActiveCar is saved 0-based, one less than `Count`.
-		if (Count == 1) {
+		// ActiveCar is saved 0-based, one less than `carNumber`.
+		if (carNumber == 1) {
 			PlayerPrefs.SetInt ("ActiveCar", 0);
 			print ("Car1");
 			Application.LoadLevel("LevelSelection");
 		}
-		if (Count == 2) {
+		if (carNumber == 2) {
 			PlayerPrefs.SetInt ("ActiveCar", 1);
 			print ("Car2");
 			Application.LoadLevel("LevelSelection");
 		}
-		if (Count == 3) {
+		if (carNumber == 3) {
 			PlayerPrefs.SetInt ("ActiveCar", 2);
 			print ("Car3");
 			Application.LoadLevel("LevelSelection");
 		}
-		if (Count == 4) {
+		if (carNumber == 4) {
 			PlayerPrefs.SetInt ("ActiveCar", 3);
 			print ("Car4");
 			Application.LoadLevel("LevelSelection");
 		}
-		if (Count == 5) {
+		if (carNumber == 5) {
 			PlayerPrefs.SetInt ("ActiveCar", 4);
 			print ("Car5");
 			Application.LoadLevel("LevelSelection");
