@@ -40,23 +40,23 @@ public class Gameplay : MonoBehaviour
 		// SetActive below throws.
 		if(PlayerPrefs.GetInt ("ActiveCar") == 0){
 			carToBeUsed = cars.transform.GetChild (0).gameObject;
-			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (0).gameObject.transform;
+			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (0);
 		}
 		else if(PlayerPrefs.GetInt ("ActiveCar") == 1){
 			carToBeUsed = cars.transform.GetChild (1).gameObject;
-			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (1).gameObject.transform;
+			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (1);
 		}
 		else if(PlayerPrefs.GetInt ("ActiveCar") == 2){
 			carToBeUsed = cars.transform.GetChild (2).gameObject;
-			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (2).gameObject.transform;
+			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (2);
 		}
 		else if(PlayerPrefs.GetInt ("ActiveCar") == 3){
 			carToBeUsed = cars.transform.GetChild (3).gameObject;
-			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (3).gameObject.transform;
+			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (3);
 		}
 		else if(PlayerPrefs.GetInt ("ActiveCar") == 4){
 			carToBeUsed = cars.transform.GetChild (4).gameObject;
-			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (4).gameObject.transform;
+			CarCamera.GetComponent<SmoothFollow> ().target = cars.transform.GetChild (4);
 		}
 		// Only the chosen car is activated; the other children of cars keep their scene state.
 		carToBeUsed.SetActive (true);
@@ -69,52 +69,52 @@ public class Gameplay : MonoBehaviour
 			Instantiate (OffroadEnvironment);
 			levels.transform.GetChild (0).gameObject.SetActive (true);
 			// Only the position is copied from the marker, so the car keeps its own rotation.
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (0).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (0).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 120f;
 		} else if (GameManager.Instance.selected_Level == 2) {
 			Instantiate (OffroadEnvironment);
 			levels.transform.GetChild (1).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (1).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (1).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 120f;
 		} else if (GameManager.Instance.selected_Level == 3) {
 			Instantiate (OffroadEnvironment);
 			levels.transform.GetChild (2).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (2).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (2).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 120f;
 		} else if (GameManager.Instance.selected_Level == 4) {
 			Instantiate (OffroadEnvironment);
 			levels.transform.GetChild (3).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (3).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (3).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 220f;
 		} else if (GameManager.Instance.selected_Level == 5) {
 			Instantiate (OffroadEnvironment);
 			levels.transform.GetChild (4).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (4).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (4).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 300f;
 		} else if (GameManager.Instance.selected_Level == 6) {
 			Instantiate (SnowEnvironment);
 			levels.transform.GetChild (5).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (5).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (5).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 180f;
 		} else if (GameManager.Instance.selected_Level == 7) {
 			Instantiate (SnowEnvironment);
 			levels.transform.GetChild (6).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (6).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (6).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 180f;
 		} else if (GameManager.Instance.selected_Level == 8) {
 			Instantiate (SnowEnvironment);
 			levels.transform.GetChild (7).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (7).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (7).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 180f;
 		} else if (GameManager.Instance.selected_Level == 9) {
 			Instantiate (SnowEnvironment);
 			levels.transform.GetChild (8).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (8).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (8).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 240f;
 		} else if (GameManager.Instance.selected_Level == 10) {
 			Instantiate (SnowEnvironment);
 			levels.transform.GetChild (9).gameObject.SetActive (true);
-			carToBeUsed.gameObject.transform.position = levels.transform.GetChild (9).transform.GetChild (0).gameObject.transform.position;
+			carToBeUsed.transform.position = levels.transform.GetChild (9).GetChild (0).position;
 			timerText.GetComponent<timerscript> ().time = 560f;
 		}
 	}

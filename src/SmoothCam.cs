@@ -31,7 +31,7 @@ public class SmoothCam : SmoothFollow {
 		if (PlayerPrefs.GetInt ("Sound") == 0) {
 			GameObject.Find ("BGSound").GetComponent<AudioSource> ().Stop ();
 		}
-		TotalCoins = GameObject.Find ("CoinsText").gameObject;
+		TotalCoins = GameObject.Find ("CoinsText");
 		carNumber = 1;
 		unlockButtons = GameObject.Find ("UnlockButtons");
 		CarNum = 1;
@@ -41,7 +41,7 @@ public class SmoothCam : SmoothFollow {
 	void Update(){
 		// Read every frame so a purchase shows in the coin total at once.
 		TotalScore = PlayerPrefs.GetInt ("TotalCoins");
-		TotalCoins.gameObject.GetComponent<Text> ().text = TotalScore.ToString ();
+		TotalCoins.GetComponent<Text> ().text = TotalScore.ToString ();
 
 		TargetChange ();
 		// Car 0 needs no unlock. Each branch below sets `carNumber` to `count + 1`, so PlayNextBtn
