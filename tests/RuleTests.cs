@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules that the features rest on.</summary>
 public class RuleTests : Play
 {
 	static bool Tappable(string name) { return Find(name).GetComponent<Button>().interactable; }

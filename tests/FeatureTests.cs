@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test a job of the game.</summary>
-public class JobTests : Play
+/// <summary>One short test for each thing a player can do in the game.</summary>
+public class FeatureTests : Play
 {
 	[Fact]
 	public void NewInstallOpensMainMenuAfterSplashWithLevelsLockedAndSoundOn()
